@@ -12,6 +12,85 @@ namespace Borland.Delphi
     #region Types
 
     [TUnitName("Borland.Delphi.System")]
+    public class ERuntimeError : Exception
+    {
+        static ERuntimeError()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
+                    typeof(Borland.Delphi.Units.System).TypeHandle);
+        }
+
+        public ERuntimeError()
+        {
+        }
+
+        public ERuntimeError(String message) : base(message)
+        {
+        }
+
+        public ERuntimeError(String message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+
+        // Here is the support class for the Delphi class. This class
+        // exposes the constructors of the Delphi class, and is the class
+        // that the support classes of its descendants derive from.
+        [CLSCompliant(false), ComVisible(false)]
+        public class aw : a
+        {
+            // At module initialization, create one 
+            // of these support class objects. This support 
+            // class object serves as the factory for all ERuntimeError instances. 
+            public static ERuntimeError.aw di = new ERuntimeError.aw();
+
+            public aw()
+            {
+                FInstanceTypeHandle = typeof(ERuntimeError).TypeHandle;
+            }
+            static aw()
+            {
+                // Force the type constructor of the Delphi class to run.
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
+                        typeof(ERuntimeError).TypeHandle);
+            }
+
+            // These are the factory methods for each constructor - these make it possible to 
+            // construct an instance of this Delphi class in just one line of code, from outside the class.
+            public virtual object __n44d8890f883820620ec58307()
+            {
+                object tempERuntimeError
+                  = new Borland.Delphi.ERuntimeError();
+                return tempERuntimeError;
+            }
+            public virtual object __n44d8890f883820620ec58307
+                (String message)
+            {
+                object tempERuntimeError
+                  = new Borland.Delphi.ERuntimeError(message);
+                return tempERuntimeError;
+            }
+            public virtual object __n44d8890f883820620ec58307
+                (String message, Exception innerException)
+            {
+                object tempERuntimeError
+                  = new Borland.Delphi.ERuntimeError(message, innerException);
+                return tempERuntimeError;
+            }
+        }
+    }
+
+    // The class reference: what a Delphi class type stands for at run time.
+    // Each support (Meta) class derives from it and says which class it
+    // makes and which class reference is its parent's.
+    [CLSCompliant(false), ComVisible(false)]
+    public class a
+    {
+        protected internal RuntimeTypeHandle FInstanceTypeHandle;
+        protected internal a FClassParent;
+    }
+
+    [TUnitName("Borland.Delphi.System")]
     public class EDiskFull : ERuntimeError
     {
         static EDiskFull()
@@ -405,6 +484,107 @@ namespace Borland.Delphi
     }
 
 
+
+    // The methods of TObject for the classes that hand them on: they answer
+    // from the class reference, or from the object's class, by reflection.
+    public static class TObjectHelper
+    {
+        // Any method or field of a class, matched by name without regard
+        // to case, as Delphi does.
+        private const BindingFlags AnyMember = BindingFlags.Public | BindingFlags.NonPublic
+            | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase;
+
+        public static void Free(Object Obj)
+        {
+            if (Obj is IFreeNotify)
+            {
+                ((IFreeNotify)Obj).BeforeFree();
+            }
+            if (Obj is IDisposable)
+            {
+                ((IDisposable)Obj).Dispose();
+            }
+        }
+
+        // The class reference of an object is the static instance of the
+        // support class nested in its class.
+        public static a ClassType(Object Obj)
+        {
+            foreach (Type meta in Obj.GetType().GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (meta.IsSubclassOf(typeof(a)))
+                {
+                    foreach (FieldInfo field in meta.GetFields(BindingFlags.Public | BindingFlags.Static))
+                    {
+                        if (field.FieldType == meta)
+                        {
+                            return (a)field.GetValue(null);
+                        }
+                    }
+                }
+            }
+            return null;
+        }
+
+        public static string ClassName(a Self)
+        {
+            return ClassInfo(Self).Name;
+        }
+
+        public static bool ClassNameIs(a Self, [In] String Name)
+        {
+            return String.Equals(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public static a ClassParent(a Self)
+        {
+            return Self.FClassParent;
+        }
+
+        public static Type ClassInfo(a Self)
+        {
+            return Type.GetTypeFromHandle(Self.FInstanceTypeHandle);
+        }
+
+        public static bool InheritsFrom(a Self, a AClass)
+        {
+            return ClassInfo(AClass).IsAssignableFrom(ClassInfo(Self));
+        }
+
+        public static MemberInfo MethodAddress(a Self, [In] String AName)
+        {
+            MemberInfo[] methods = ClassInfo(Self).GetMember(AName, MemberTypes.Method, AnyMember);
+            return (methods.Length > 0) ? methods[0] : null;
+        }
+
+        public static string MethodName(a Self, MemberInfo ACode)
+        {
+            if ((ACode != null) && ACode.DeclaringType.IsAssignableFrom(ClassInfo(Self)))
+            {
+                return ACode.Name;
+            }
+            return String.Empty;
+        }
+
+        public static object FieldAddress(Object Obj, [In] String AName)
+        {
+            FieldInfo field = Obj.GetType().GetField(AName, AnyMember);
+            return (field != null) ? field.GetValue(Obj) : null;
+        }
+
+        // A message that no handler takes goes to the object's DefaultHandler.
+        public static void Dispatch(Object Obj, ref Object Message)
+        {
+            MethodInfo handler = Obj.GetType().GetMethod("DefaultHandler", AnyMember, null,
+                new Type[] { typeof(Object).MakeByRefType() }, null);
+            if (handler != null)
+            {
+                Object[] args = new Object[] { Message };
+                handler.Invoke(Obj, args);
+                Message = args[0];
+            }
+        }
+    }
 
     #endregion Implementation Helpers
 }

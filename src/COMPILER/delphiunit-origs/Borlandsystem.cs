@@ -1,5 +1,6 @@
 namespace Borland.Delphi {
     using System;
+    using System.IO;
     using System.Reflection;
     using System.Runtime.InteropServices;
 
@@ -31,6 +32,63 @@ namespace Borland.Delphi {
     public interface ITextDeviceFactory {
         int Open(Text t, ushort Mode);
         int Close(Text t);
+    }
+
+    // The attributes that the Delphi compiler puts on what it emits.
+    public sealed class TUnitNameAttribute : Attribute {
+        public readonly string UnitName;
+
+        public TUnitNameAttribute(string UnitName) {
+            this.UnitName = UnitName;
+        }
+    }
+
+    public sealed class TMethodAttribute : Attribute {
+        public readonly int Kind;
+
+        public TMethodAttribute(int Kind) {
+            this.Kind = Kind;
+        }
+    }
+
+    public sealed class TAliasTypeAttribute : Attribute {
+        public readonly Type AliasType;
+
+        public TAliasTypeAttribute(Type AliasType) {
+            this.AliasType = AliasType;
+        }
+    }
+
+    public sealed class TInt32SubrangeAttribute : Attribute {
+        public readonly int MinValue;
+        public readonly int MaxValue;
+        public readonly Type SubrangeType;
+
+        public TInt32SubrangeAttribute(int MinValue, int MaxValue, Type SubrangeType) {
+            this.MinValue = MinValue;
+            this.MaxValue = MaxValue;
+            this.SubrangeType = SubrangeType;
+        }
+    }
+
+    public sealed class TSubrangeAttribute : Attribute {
+    }
+
+    public sealed class TSetElementTypeAttribute : Attribute {
+        public readonly Type ElementType;
+
+        public TSetElementTypeAttribute(Type ElementType) {
+            this.ElementType = ElementType;
+        }
+    }
+
+    // A Delphi text file: its name, its mode (fmClosed, fmInput, fmOutput,
+    // fmInOut) and the reader or writer that its device opened.
+    public class Text {
+        public string Filename;
+        public ushort Mode;
+        public TextReader Reader;
+        public TextWriter Writer;
     }
 
     public enum TPackageFlag : byte {

@@ -1,3 +1,19 @@
+namespace Borland.Delphi.Units {
+    using Encoding = global::System.Text.Encoding;
+
+    public sealed class System {
+        // The Encoding of the current default code page.
+        public static readonly Encoding AnsiEncoding = Encoding.Default;
+
+        static System() {
+            Initialize();
+        }
+
+        public static void Initialize() {
+        }
+    }
+}
+
 namespace Global.Units {
     public sealed class Global {
         private static class UnitTypes {
