@@ -352,6 +352,7 @@ namespace Borland.Delphi
             }
             if (t.Writer != null)
             {
+                t.Writer.Flush();
                 ((StreamWriter)t.Writer).BaseStream.Close();
             }
             t.Reader = null;

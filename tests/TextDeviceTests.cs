@@ -47,8 +47,6 @@ namespace UserControl.Tests
             Assert.Null(t.Reader);
             Assert.Equal(mode, t.Mode);
             t.Writer.Write("new");
-            // Delphi flushes a text file's buffer before its device closes it.
-            t.Writer.Flush();
             Device.Close(t);
             Assert.Equal(expected, File.ReadAllText(t.Filename));
         }
