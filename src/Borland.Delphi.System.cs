@@ -59,23 +59,17 @@ namespace Borland.Delphi
             // construct an instance of this Delphi class in just one line of code, from outside the class.
             public virtual object __n44d8890f883820620ec58307()
             {
-                object tempERuntimeError
-                  = new Borland.Delphi.ERuntimeError();
-                return tempERuntimeError;
+                return new Borland.Delphi.ERuntimeError();
             }
             public virtual object __n44d8890f883820620ec58307
                 (String message)
             {
-                object tempERuntimeError
-                  = new Borland.Delphi.ERuntimeError(message);
-                return tempERuntimeError;
+                return new Borland.Delphi.ERuntimeError(message);
             }
             public virtual object __n44d8890f883820620ec58307
                 (String message, Exception innerException)
             {
-                object tempERuntimeError
-                  = new Borland.Delphi.ERuntimeError(message, innerException);
-                return tempERuntimeError;
+                return new Borland.Delphi.ERuntimeError(message, innerException);
             }
         }
     }
@@ -136,23 +130,17 @@ namespace Borland.Delphi
             // construct an instance of this Delphi class in just one line of code, from outside the class.
             public override object __n44d8890f883820620ec58307()
             {
-                object tempEDiskFull
-                  = new Borland.Delphi.EDiskFull();
-                return tempEDiskFull;
+                return new Borland.Delphi.EDiskFull();
             }
             public override object __n44d8890f883820620ec58307(
                 String message)
             {
-                object tempEDiskFull
-                  = new Borland.Delphi.EDiskFull(message);
-                return tempEDiskFull;
+                return new Borland.Delphi.EDiskFull(message);
             }
             public override object __n44d8890f883820620ec58307
                 (String message, Exception innerException)
             {
-                object tempEDiskFull
-                  = new Borland.Delphi.EDiskFull(message, innerException);
-                return tempEDiskFull;
+                return new Borland.Delphi.EDiskFull(message, innerException);
             }
         }
     }
@@ -203,23 +191,17 @@ namespace Borland.Delphi
             // construct an instance of this Delphi class in just one line of code, from outside the class.
             public override object __n44d8890f883820620ec58307()
             {
-                object tempEInvalidInput
-                  = new Borland.Delphi.EInvalidInput();
-                return tempEInvalidInput;
+                return new Borland.Delphi.EInvalidInput();
             }
             public override object __n44d8890f883820620ec58307
                 (String message)
             {
-                object tempEInvalidInput
-                  = new Borland.Delphi.EInvalidInput(message);
-                return tempEInvalidInput;
+                return new Borland.Delphi.EInvalidInput(message);
             }
             public override object __n44d8890f883820620ec58307
                 (String message, Exception innerException)
             {
-                object tempEInvalidInput
-                  = new Borland.Delphi.EInvalidInput(message, innerException);
-                return tempEInvalidInput;
+                return new Borland.Delphi.EInvalidInput(message, innerException);
             }
         }
     }
@@ -271,23 +253,17 @@ namespace Borland.Delphi
             // construct an instance of this Delphi class in just one line of code, from outside the class.
             public virtual object __n44d8890f883820620ec58307()
             {
-                object tempEClassDelegatorError
-                  = new Borland.Delphi.EClassDelegatorError();
-                return tempEClassDelegatorError;
+                return new Borland.Delphi.EClassDelegatorError();
             }
             public virtual object __n44d8890f883820620ec58307
                 (String message)
             {
-                object tempEClassDelegatorError
-                  = new Borland.Delphi.EClassDelegatorError(message);
-                return tempEClassDelegatorError;
+                return new Borland.Delphi.EClassDelegatorError(message);
             }
             public virtual object __n44d8890f883820620ec58307
                 (String message, Exception innerException)
             {
-                object tempEClassDelegatorError
-                  = new Borland.Delphi.EClassDelegatorError(message, innerException);
-                return tempEClassDelegatorError;
+                return new Borland.Delphi.EClassDelegatorError(message, innerException);
             }
         }
     }
@@ -361,8 +337,7 @@ namespace Borland.Delphi
 
             // Note that any I/O errors are deferred until after the
             // next IOResult() function call.
-            Int32 result = 0;
-            return result;
+            return 0;
         }
         #endregion
 
@@ -478,8 +453,7 @@ namespace Borland.Delphi
             // construct an instance of this Delphi class in just one line of code, from outside the class.
             public virtual object __n44d8890f883820620ec58307()
             {
-                object tempTextDeviceFactory = new Borland.Delphi.TextDeviceFactory();
-                return tempTextDeviceFactory;
+                return new Borland.Delphi.TextDeviceFactory();
             }
         }
     }

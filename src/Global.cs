@@ -36,8 +36,7 @@ namespace Global
 
             public virtual object __n44d8890f883820620ec58307()
             {
-                object tempTGlobal = new TGlobal();
-                return tempTGlobal;
+                return new TGlobal();
             }
         }
     }

@@ -72,8 +72,7 @@ namespace SimpleUserControl
 
             public virtual object __n44d8890f883820620ec58307()
             {
-                object tempTWebUserControl1 = new TWebUserControl1();
-                return tempTWebUserControl1;
+                return new TWebUserControl1();
             }
         }
 

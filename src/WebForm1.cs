@@ -59,8 +59,7 @@ namespace WebForm1
 
             public virtual object __n44d8890f883820620ec58307()
             {
-                object tempTWebForm1 = new TWebForm1();
-                return tempTWebForm1;
+                return new TWebForm1();
             }
         }
     }
