@@ -15,7 +15,7 @@ namespace Borland.Delphi {
         public double LResult;
     }
 
-    [TInt32Subrange(-2147483648, 2147483647, typeof(ByteBool)), TSubrange]
+    [TInt32Subrange(int.MinValue, int.MaxValue, typeof(ByteBool)), TSubrange]
     public enum ByteBool : sbyte {
         MinValue = 0,
         MaxValue = -1,
@@ -115,7 +115,7 @@ namespace Borland.Delphi {
     public delegate string TVCLGetClassName(Type AType, string ASuggestedName);
     public delegate void TVCLInitLocaleOverride();
 
-    [TInt32Subrange(-2147483648, 2147483647, typeof(WordBool)), TSubrange]
+    [TInt32Subrange(int.MinValue, int.MaxValue, typeof(WordBool)), TSubrange]
     public enum WordBool : short {
         MinValue = 0,
         MaxValue = -1,
